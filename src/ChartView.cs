@@ -96,7 +96,6 @@ namespace Microcharts.Droid
 					// after the asset stream closes.
 					var mem = new MemoryStream();
 					stream.CopyTo(mem);
-					// Reset the position of the stream
 					mem.Flush();
 					// Rewind after the copy, otherwise the typeface would read from the end and
 					// get no data.
