@@ -121,7 +121,7 @@ namespace Microcharts.Droid
 
 					int distCenterXFromRight = width - 50;
 					
-					canvas.DrawText($"0".ToString(), distCenterXFromRight, height, paint);
+					canvas.DrawText("0", distCenterXFromRight, height, paint);
 					
 				}
 			}
